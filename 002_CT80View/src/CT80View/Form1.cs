@@ -153,9 +153,9 @@ namespace CT80View
 								};
 							}
 						line++;
-						// The grid is square, sourceWidth by sourceWidth, so rows past that count
-						// have nowhere to go and reading stops there.
-						if (line > sourceWidth)
+						// The grid is square, sourceWidth by sourceWidth, so once that many rows are
+						// read any further line has nowhere to go and reading stops there.
+						if (line == sourceWidth && streamReader.Peek() >= 0)
 							{
 							Popup.Warning(string.Format("Line count exceeds image width of {0}{1}Extra lines will be ignored", sourceWidth,
 								Environment.NewLine));
