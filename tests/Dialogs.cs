@@ -60,4 +60,9 @@ static class Dialogs
 	{
 		return (T) target.GetType().GetField(field, Private).GetValue(target);
 	}
+
+	public static void Set(object target, string field, object value)
+	{
+		target.GetType().GetField(field, Private).SetValue(target, value);
+	}
 }
