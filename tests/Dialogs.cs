@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 
 /// <summary>
@@ -52,7 +53,8 @@ static class Dialogs
 			             .Invoke(target, args);
 		}
 		catch (TargetInvocationException ex) {
-			throw ex.InnerException;
+			ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
+			throw;
 		}
 	}
 

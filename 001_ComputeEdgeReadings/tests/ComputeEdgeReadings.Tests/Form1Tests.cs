@@ -100,6 +100,71 @@ public class Form1Tests : IDisposable
 		Assert.True(Get<ToolStripButton>(form, "toolStripButtonSave").Enabled);
 	}
 
+	static string Sheet(string name)
+	{
+		return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", name);
+	}
+
+	static int Grey(double density)
+	{
+		return 128 + (int) (12 * Math.Log(density, 2));
+	}
+
+	Color ShapePixel(string map, double x, double y)
+	{
+		int width = Get<PictureBox>(form, "pictureShapes").Width;
+		return Get<Bitmap>(form, map).GetPixel((int) (width * (1 + x) / 2), (int) (width * (1 - y) / 2));
+	}
+
+	[Fact]
+	public void AShapeSheetIsDrawnWithOverlapsSummedAndComputed()
+	{
+		Assert.Empty(Answer(() => Call(form, "LoadXLS", Sheet("shapes.xls"))));
+		WaitForReadings();
+
+		Assert.Equal(new[] { typeof(Circle), typeof(Ellipse), typeof(Square), typeof(RectShape), typeof(Circle), typeof(Triangle) },
+		             Get<Shape[]>(form, "shapes").Select(shape => shape.GetType()));
+		Assert.Equal(Grey(1000), ShapePixel("shapeMap", -0.4, 0.4).R);
+		Assert.Equal(Grey(100), ShapePixel("shapeMap", 0.55, -0.4).R);
+		Assert.Equal(Grey(100 + 100), ShapePixel("shapeMap", 0.4, -0.4).R);
+		Assert.Equal(Grey(300), ShapePixel("shapeMap", 0, 0).R);
+		Assert.All(Readings, view => Assert.True(view.Max() > 0));
+		Assert.True(Get<ToolStripButton>(form, "toolStripButtonSave").Enabled);
+	}
+
+	[Theory]
+	[InlineData("bad-row.xls", "Error in row 2:  circle, dense, 0, 0, 0.1")]
+	[InlineData("missing-column.xls", "Can't find all Excel columns - should include:")]
+	[InlineData("no-rows.xls", "No shapes found in file")]
+	public void ShapeSheetErrorsAreReported(string sheet, string message)
+	{
+		Call(form, "LoadXLS", Sheet("shapes.xls"));
+		WaitForReadings();
+
+		Assert.StartsWith(message, Assert.Single(Answer(() => Call(form, "LoadXLS", Sheet(sheet)))));
+		WaitForReadings();
+		Assert.Equal(sheet == "no-rows.xls" ? 0 : 6, Get<Shape[]>(form, "shapes").Length);
+	}
+
+	[Fact]
+	public void HoldingTheMouseDownMagnifiesAroundThatPoint()
+	{
+		Call(form, "LoadXLS", Sheet("shapes.xls"));
+		WaitForReadings();
+		var picture = Get<PictureBox>(form, "pictureShapes");
+		// Down on the centre of the circle of radius 0.2 at (-0.4, 0.4); 0.3 to its right is outside it.
+		var down = new MouseEventArgs(MouseButtons.Left, 1, (int) (picture.Width * 0.3), (int) (picture.Width * 0.3), 0);
+
+		Call(form, "pictureShapes_MouseDown", picture, down);
+		Assert.True(Get<bool>(form, "magnify"));
+		Assert.Equal(Grey(1000), ShapePixel("magnifyMap", -0.4, 0.4).R);
+		Assert.Equal(Grey(1000), ShapePixel("magnifyMap", -0.1, 0.4).R);
+		Assert.NotEqual(Grey(1000), ShapePixel("shapeMap", -0.1, 0.4).R);
+
+		Call(form, "pictureShapes_MouseUp", picture, down);
+		Assert.False(Get<bool>(form, "magnify"));
+	}
+
 	[Fact]
 	public void SpaceCancelsTheComputationAndDropsItsReadings()
 	{
