@@ -325,7 +325,7 @@ namespace ComputeEdgeReadings
 			// Form1
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
 			this.ClientSize = new System.Drawing.Size(1074, 558);
 			this.Controls.Add(this.pictureEdge);
 			this.Controls.Add(this.labelEdgeScale);

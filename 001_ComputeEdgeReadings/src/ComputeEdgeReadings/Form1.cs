@@ -65,11 +65,13 @@ namespace ComputeEdgeReadings
 
 			CreateShapeArrays();
 
+			// 32 bpp, since Mono's libgdiplus draws nothing where a 24 bpp bitmap exactly covers a
+			// double-buffered picture.
 			shapeMap = new Bitmap(pictureShapes.Width, pictureShapes.Height,
-								  PixelFormat.Format24bppRgb);
+								  PixelFormat.Format32bppRgb);
 
 			magnifyMap = new Bitmap(pictureShapes.Width, pictureShapes.Height,
-									PixelFormat.Format24bppRgb);
+									PixelFormat.Format32bppRgb);
 
 			shapeRect = new Rectangle(0, 0, pictureShapes.Width, pictureShapes.Height);
 			halfWidth = pictureShapes.Width / 2f;
@@ -276,6 +278,9 @@ namespace ComputeEdgeReadings
 
 			computing = true;
 			EnableGui(GuiState.Busy);
+			// The focused control may just have been disabled (under Mono, focus is then lost), and
+			// the form itself must still take the Space that cancels.
+			Focus();
 			UseWaitCursor = true;
 			abort    = false;
 			progress = 0;

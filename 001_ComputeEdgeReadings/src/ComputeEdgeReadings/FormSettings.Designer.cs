@@ -68,7 +68,7 @@ namespace ComputeEdgeReadings
 			this.numericViews.Maximum = 10000;
 			this.numericViews.Minimum = 1;
 			this.numericViews.Name = "numericViews";
-			this.numericViews.Size = new System.Drawing.Size(80, 20);
+			this.numericViews.Size = new System.Drawing.Size(100, 20);
 			this.numericViews.TabIndex = 0;
 			this.numericViews.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			// 
@@ -85,7 +85,7 @@ namespace ComputeEdgeReadings
 			this.numericPositions.Maximum = 10000;
 			this.numericPositions.Minimum = 1;
 			this.numericPositions.Name = "numericPositions";
-			this.numericPositions.Size = new System.Drawing.Size(80, 20);
+			this.numericPositions.Size = new System.Drawing.Size(100, 20);
 			this.numericPositions.TabIndex = 1;
 			this.numericPositions.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			// 
@@ -102,7 +102,7 @@ namespace ComputeEdgeReadings
 			this.numericDegreesRange.Location = new System.Drawing.Point(110, 70);
 			this.numericDegreesRange.Maximum = 360;
 			this.numericDegreesRange.Name = "numericDegreesRange";
-			this.numericDegreesRange.Size = new System.Drawing.Size(80, 20);
+			this.numericDegreesRange.Size = new System.Drawing.Size(100, 20);
 			this.numericDegreesRange.TabIndex = 2;
 			this.numericDegreesRange.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			// 
@@ -119,7 +119,7 @@ namespace ComputeEdgeReadings
 			this.numericRange.Location = new System.Drawing.Point(110, 98);
 			this.numericRange.Maximum = 10000;
 			this.numericRange.Name = "numericRange";
-			this.numericRange.Size = new System.Drawing.Size(80, 20);
+			this.numericRange.Size = new System.Drawing.Size(100, 20);
 			this.numericRange.TabIndex = 3;
 			this.numericRange.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			// 
@@ -136,7 +136,7 @@ namespace ComputeEdgeReadings
 			this.numericFWHM.Location = new System.Drawing.Point(110, 126);
 			this.numericFWHM.Maximum = 100;
 			this.numericFWHM.Name = "numericFWHM";
-			this.numericFWHM.Size = new System.Drawing.Size(80, 20);
+			this.numericFWHM.Size = new System.Drawing.Size(100, 20);
 			this.numericFWHM.TabIndex = 4;
 			this.numericFWHM.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			// 
@@ -153,14 +153,14 @@ namespace ComputeEdgeReadings
 			this.numericDiameter.Location = new System.Drawing.Point(110, 154);
 			this.numericDiameter.Maximum = 10000;
 			this.numericDiameter.Name = "numericDiameter";
-			this.numericDiameter.Size = new System.Drawing.Size(80, 20);
+			this.numericDiameter.Size = new System.Drawing.Size(100, 20);
 			this.numericDiameter.TabIndex = 5;
 			this.numericDiameter.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			// 
 			// buttonOK
 			// 
 			this.buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
-			this.buttonOK.Location = new System.Drawing.Point(34, 188);
+			this.buttonOK.Location = new System.Drawing.Point(54, 188);
 			this.buttonOK.Name = "buttonOK";
 			this.buttonOK.Size = new System.Drawing.Size(75, 23);
 			this.buttonOK.TabIndex = 6;
@@ -169,7 +169,7 @@ namespace ComputeEdgeReadings
 			// buttonCancel
 			// 
 			this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-			this.buttonCancel.Location = new System.Drawing.Point(115, 188);
+			this.buttonCancel.Location = new System.Drawing.Point(135, 188);
 			this.buttonCancel.Name = "buttonCancel";
 			this.buttonCancel.Size = new System.Drawing.Size(75, 23);
 			this.buttonCancel.TabIndex = 7;
@@ -181,7 +181,7 @@ namespace ComputeEdgeReadings
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.CancelButton = this.buttonCancel;
-			this.ClientSize = new System.Drawing.Size(204, 223);
+			this.ClientSize = new System.Drawing.Size(224, 223);
 			this.Controls.Add(this.labelViews);
 			this.Controls.Add(this.numericViews);
 			this.Controls.Add(this.labelPositions);

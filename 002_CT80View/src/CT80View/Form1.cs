@@ -64,7 +64,9 @@ namespace CT80View
 			displayWidth = defaultDisplayWidth + width;
 			if (bitmap != null)
 				bitmap.Dispose();
-			bitmap = new Bitmap(displayWidth, displayWidth, PixelFormat.Format24bppRgb);
+			// 32 bpp, written as 24 bpp by DisplayImage, since Mono's libgdiplus draws nothing where
+			// a 24 bpp bitmap exactly covers a double-buffered picture.
+			bitmap = new Bitmap(displayWidth, displayWidth, PixelFormat.Format32bppRgb);
 			bitmapRect = new Rectangle(0, 0, displayWidth, displayWidth);
 			this.Height = startupHeight + width;
 			this.Width = startupWidth + width;
@@ -215,7 +217,7 @@ namespace CT80View
 			byte[] line = null;
 			bool retro = toolStripButtonRetro.Checked;
 
-			BitmapData bitmapData = bitmap.LockBits(bitmapRect, ImageLockMode.WriteOnly, bitmap.PixelFormat);
+			BitmapData bitmapData = bitmap.LockBits(bitmapRect, ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
 			byte* scan0 = (byte*)(void*)bitmapData.Scan0;
 
 			for (int y = 0; y < displayWidth; y++)
