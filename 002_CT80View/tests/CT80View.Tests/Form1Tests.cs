@@ -112,6 +112,41 @@ public class Form1Tests : IDisposable
 		Assert.Equal("869", lines[79].Split(',')[79]);
 	}
 
+	[Fact]
+	public void AnImageIsComputedFromEdgeReadingsByTheOutsideTool()
+	{
+		// A centred disc of radius 60 mm and density 1000 over 90 views of 100 positions across
+		// 240 mm: each reading is 0.08 * density * the chord in mm.
+		string fileName = Path.Combine(folder, "readings.csv");
+		File.WriteAllLines(fileName, new[] {
+			"; a centred disc",
+			"Version=1, Machine=Custom, DegreesRange=180, mmRange=240, mmFWHM=2, mmDiameter=240" }
+			.Concat(Enumerable.Repeat(string.Join(",", Enumerable.Range(0, 100).Select(p => {
+				double s = (p - 49.5) * 2.4;
+				return (0.08 * 1000 * 2 * Math.Sqrt(Math.Max(0, 60 * 60 - s * s))).ToString("f3");
+			})), 90)));
+
+		Assert.True(Get<ToolStripButton>(form, "toolStripButtonCompute").Available);
+		Answer(() => Call(form, "toolStripButtonCompute_Click", form, EventArgs.Empty), fileName: fileName);
+
+		Assert.Equal(fileName, form.Text);
+		Assert.Equal(File.ReadAllText(fileName), File.ReadAllText("SimEdgeReadings.csv"));
+		Call(form, "pictureResult_MouseMove", form, new MouseEventArgs(MouseButtons.None, 0, 40 * 4, 40 * 4, 0));
+		Assert.InRange(int.Parse(Get<Label>(form, "labelHU").Text), 950, 1050);
+		Call(form, "pictureResult_MouseMove", form, new MouseEventArgs(MouseButtons.None, 0, 2 * 4, 2 * 4, 0));
+		Assert.InRange(int.Parse(Get<Label>(form, "labelHU").Text), -50, 50);
+
+		// A file dropped on the window is computed the same way.
+		var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { fileName }), 0, 0, 0,
+		                             DragDropEffects.All, DragDropEffects.None);
+		Call(form, "Form1_DragEnter", form, drop);
+		Assert.Equal(DragDropEffects.All, drop.Effect);
+		form.Text = "";
+		Call(form, "Form1_DragDrop", form, drop);
+		Assert.Equal(fileName, form.Text);
+		Assert.True(File.Exists("Image.csv"));
+	}
+
 	[Theory]
 	[InlineData(100, 100, "", false, "Invalid image width 100 on line 1")]
 	[InlineData(80, 80, "x", false, "Invalid sample \"0x\" at column 1 of line 1")]
