@@ -369,7 +369,7 @@ namespace ComputeEdgeReadings
 		{
 			return new Point {
 				X = (int) (pictureShapes.Width  * (1 + pos.X) / 2),
-				Y = (int) (pictureShapes.Width  * (1 - pos.Y) / 2)
+				Y = (int) (pictureShapes.Height * (1 - pos.Y) / 2)
 			};
 		}
 
