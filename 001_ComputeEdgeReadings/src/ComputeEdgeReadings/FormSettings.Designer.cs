@@ -70,7 +70,6 @@ namespace ComputeEdgeReadings
 			this.numericViews.Name = "numericViews";
 			this.numericViews.Size = new System.Drawing.Size(100, 20);
 			this.numericViews.TabIndex = 0;
-			this.numericViews.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			// 
 			// labelPositions
 			// 
@@ -87,7 +86,6 @@ namespace ComputeEdgeReadings
 			this.numericPositions.Name = "numericPositions";
 			this.numericPositions.Size = new System.Drawing.Size(100, 20);
 			this.numericPositions.TabIndex = 1;
-			this.numericPositions.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			// 
 			// labelDegreesRange
 			// 
@@ -104,7 +102,6 @@ namespace ComputeEdgeReadings
 			this.numericDegreesRange.Name = "numericDegreesRange";
 			this.numericDegreesRange.Size = new System.Drawing.Size(100, 20);
 			this.numericDegreesRange.TabIndex = 2;
-			this.numericDegreesRange.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			// 
 			// labelRange
 			// 
@@ -121,7 +118,6 @@ namespace ComputeEdgeReadings
 			this.numericRange.Name = "numericRange";
 			this.numericRange.Size = new System.Drawing.Size(100, 20);
 			this.numericRange.TabIndex = 3;
-			this.numericRange.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			// 
 			// labelFWHM
 			// 
@@ -138,7 +134,6 @@ namespace ComputeEdgeReadings
 			this.numericFWHM.Name = "numericFWHM";
 			this.numericFWHM.Size = new System.Drawing.Size(100, 20);
 			this.numericFWHM.TabIndex = 4;
-			this.numericFWHM.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			// 
 			// labelDiameter
 			// 
@@ -155,7 +150,6 @@ namespace ComputeEdgeReadings
 			this.numericDiameter.Name = "numericDiameter";
 			this.numericDiameter.Size = new System.Drawing.Size(100, 20);
 			this.numericDiameter.TabIndex = 5;
-			this.numericDiameter.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			// 
 			// buttonOK
 			// 
