@@ -76,18 +76,27 @@ namespace CT80View
 			if (!fileLoaded)
 				return;
 			// Scale is recomputed from the new display width, e.g. 640 / 80 = 8 after doubling,
-			// 320 / 80 = 4 otherwise. Any width that divides 320 also divides 640, so the division
-			// stays exact.
+			// 320 / 80 = 4 otherwise. Any width that divides 320 also divides 640, but a width such
+			// as 128 divides only 640, so turning x2 off then drops the image as loading would.
+			if (displayWidth % frameStore.ImageWidth != 0)
+				{
+				fileLoaded = false;
+				toolStripButtonSave.Enabled = false;
+				this.Text = defaultText;
+				pictureResult.Invalidate();
+				Popup.Error(string.Format("Invalid image width {0} for display width {1}", frameStore.ImageWidth, displayWidth));
+				return;
+				}
 			scale = displayWidth / frameStore.ImageWidth;
 			UpdateImage();
 			}
 
 		private void NewImage()
 			{
-			// fileLoaded is cleared before the dialog, so cancelling leaves no image shown.
-			fileLoaded = false;
+			// fileLoaded is cleared only once a file is picked, so cancelling keeps the image shown.
 			if (openImageDialog.ShowDialog() != DialogResult.OK)
 				return;
+			fileLoaded = false;
 			NewImage(openImageDialog.FileName);
 			}
 		private void NewImage(string fileName)
@@ -302,10 +311,10 @@ namespace CT80View
 			ProcessStartInfo info = new ProcessStartInfo(localPath + reconstructExe);
 			info.CreateNoWindow = true;
 			info.UseShellExecute = false;
-			Process process = Process.Start(info);
 			// Blocks the UI thread until the external tool exits, and the wait cursor stays on
 			// until the new image is loaded.
-			process.WaitForExit();
+			using (Process process = Process.Start(info))
+				process.WaitForExit();
 			NewImage(destPath);
 			this.Text = fileName;
 			this.UseWaitCursor = false;

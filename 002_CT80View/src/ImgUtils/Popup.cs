@@ -92,6 +92,7 @@ namespace ImgUtils
             browser.StartInfo = psInfo;
             // Start returns at once and does not wait for the opened program.
             browser.Start();
+            browser.Dispose();
         }
     }
 }

@@ -96,6 +96,13 @@ public class Form1Tests : IDisposable
 		Assert.Equal(640, Get<Bitmap>(form, "bitmap").Width);
 		Assert.Equal(plain, Grey(8 * 1 + 6, 8 * 2));
 		Assert.Equal(plain * 3 / 4, Grey(8 * 1 + 7, 8 * 2));
+
+		// A width that divides 640 but not 320 is dropped once x2 is off.
+		Call(form, "NewImage", WriteImage(128, 128));
+		Assert.Equal(5, Get<int>(form, "scale"));
+		Get<ToolStripButton>(form, "toolStripButtonx2").Checked = false;
+		Assert.StartsWith("Invalid image width 128", Assert.Single(Answer(() => Call(form, "toolStripButtonx2_Click", form, EventArgs.Empty))));
+		Assert.False(Get<bool>(form, "fileLoaded"));
 	}
 
 	[Fact]
