@@ -5,6 +5,7 @@
 // grid over mmRange square, row 0 at the top, by ramp-filtered back-projection.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 
@@ -39,7 +40,7 @@ static class Program
 				}
 				continue;
 			}
-			readings.Add(line.Split(',').Select(Convert.ToDouble).ToArray());
+			readings.Add(line.Split(',').Select(value => Convert.ToDouble(value, CultureInfo.InvariantCulture)).ToArray());
 		}
 
 		double[] machine;
@@ -49,8 +50,8 @@ static class Program
 			mmRange = machine[1];
 		}
 		else {
-			degreesRange = Convert.ToDouble(settings["degreesrange"]);
-			mmRange = Convert.ToDouble(settings["mmrange"]);
+			degreesRange = Convert.ToDouble(settings["degreesrange"], CultureInfo.InvariantCulture);
+			mmRange = Convert.ToDouble(settings["mmrange"], CultureInfo.InvariantCulture);
 		}
 
 		double[,] image = Reconstruct(readings, degreesRange * Math.PI / 180, mmRange);

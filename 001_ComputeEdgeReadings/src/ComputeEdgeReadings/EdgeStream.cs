@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.IO;
@@ -42,8 +43,8 @@ namespace ComputeEdgeReadings
                             for (int ii = 0; ii < row.Length; ii++)
                             {
                                 // Three decimals, comma separated, no trailing comma. Example:
-                                // {1.5, 2} gives "1.500,2.000".
-                                sb.AppendFormat("{0:f3}{1}", row[ii], ii == row.Length - 1 ? "" : ",");
+                                // {1.5, 2} gives "1.500,2.000", whatever the culture's decimal mark.
+                                sb.AppendFormat(CultureInfo.InvariantCulture, "{0:f3}{1}", row[ii], ii == row.Length - 1 ? "" : ",");
                             }
                             file.WriteLine(sb.ToString());
                         }
@@ -91,7 +92,7 @@ namespace ComputeEdgeReadings
                         iLine++;
                         // Remove comments & whitespace
                         s = s.Trim().ToLower();
-                        if (s.StartsWith(";"))
+                        if (s.Length == 0 || s.StartsWith(";"))
                         {
                             continue;
                         }
@@ -121,9 +122,9 @@ namespace ComputeEdgeReadings
                         {
                             try
                             {
-                                // Conversion uses the current culture; any failure is rethrown
-                                // with its column and line.
-                                line[i] = Convert.ToDouble(parts[i]);
+                                // Conversion uses a point for decimals, as Write does; any failure
+                                // is rethrown with its column and line.
+                                line[i] = Convert.ToDouble(parts[i], CultureInfo.InvariantCulture);
                             }
                             catch
                             {
@@ -136,15 +137,19 @@ namespace ComputeEdgeReadings
                     }
                 }
                 readings  = data.ToArray();
+                if (readings.Length == 0)
+                {
+                    throw new ImgException("No edge readings found in file");
+                }
                 settings.ParseExternal(version, readings.GetLength(0), readings[0].Length);
             }
             catch (ImgException iex)
             {
                 Popup.Error(iex.Message);
+                return false;
             }
-            // Assigned again so rows parsed before a bad line are still returned after an error.
             readings = data.ToArray();
-            // Returns true whether or not an error was shown.
+            // Returns false only when an error was shown.
             return true;
         }
     }

@@ -408,7 +408,9 @@ namespace ComputeEdgeReadings
 
 			bool isNegative = density < 0;
 			double abs = Math.Abs(density);
-			double v = 12 * Math.Log(abs, 2);
+			// A magnitude below 1 has a negative log, so it is kept at the background rather than
+			// shown on the other side of it.
+			double v = Math.Max(0, 12 * Math.Log(abs, 2));
 			int raw = backLevel + (int)(isNegative ? -v : v);
 
 			if (raw < 0) {
@@ -513,6 +515,7 @@ namespace ComputeEdgeReadings
 				brush.Dispose();
 			}
 
+			g.Dispose();
 			pictureShapes.Invalidate();
 		}
 
@@ -623,6 +626,9 @@ namespace ComputeEdgeReadings
 			if (sourceFile.ToLower().EndsWith("xls")) {
 				settings.MakeInternal();
 				toolStripComboMachine.SelectedIndex = (int) settings.CT_Machine;
+				// The combo does not report an unchanged machine, so the limits that a CSV file
+				// changed are reset here.
+				SetMaxViews();
 				CreateShapeArrays();
 				LoadXLS(sourceFile);
 			}
@@ -763,13 +769,15 @@ namespace ComputeEdgeReadings
 			if (beamThread != null && beamThread.IsAlive) {
 				var sf = StringFormat.GenericTypographic;
 				sf.Alignment = StringAlignment.Center;
-				g.DrawString("Computing edge values . . .",
-				             new Font("Verdana", 16),
-				             Brushes.Black, pictureEdge.Width / 2, 50, sf);
+				using (var font = new Font("Verdana", 16))
+					g.DrawString("Computing edge values . . .",
+					             font,
+					             Brushes.Black, pictureEdge.Width / 2, 50, sf);
 
-				g.DrawString("Press spacebar to cancel",
-				             new Font("Verdana", 12),
-				             Brushes.Black, pictureEdge.Width / 2, 100, sf);
+				using (var font = new Font("Verdana", 12))
+					g.DrawString("Press spacebar to cancel",
+					             font,
+					             Brushes.Black, pictureEdge.Width / 2, 100, sf);
 				return;
 			}
 
@@ -1056,6 +1064,10 @@ namespace ComputeEdgeReadings
 
 			// The mouse X position is mapped proportionally onto reading indices, using the same
 			// scale as the plot.
+			// A held button keeps the mouse captured, so it may report a point beyond the plot.
+			if (e.X < 0 || e.X >= pictureEdge.Width) {
+				return;
+			}
 			int index = edgeReadings.Length * e.X / pictureEdge.Width;
 			double reading = edgeReadings[index];
 			toolStripLabelEdgeX.Text = index.ToString();

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text;
 using System.Windows.Forms;
 using ComputeEdgeReadings.Properties;
@@ -162,6 +163,7 @@ namespace ComputeEdgeReadings {
 			// Cancel keeps the current values and reports no change.
 			if(dialog.ShowDialog() == DialogResult.Cancel) {
 				Updated = false;
+				dialog.Dispose();
 				return;
 			}
 			Views = dialog.Views;
@@ -170,6 +172,7 @@ namespace ComputeEdgeReadings {
 			mmRange = dialog.Range;
 			mmFWHM = dialog.FWHM;
 			mmDiameter = dialog.Diameter;
+			dialog.Dispose();
 			Updated = true;
 		}
 
@@ -187,6 +190,9 @@ namespace ComputeEdgeReadings {
 			// Only the first override takes a backup, so repeated calls still restore the user's
 			// own settings.
 			if(!External) backup = (Settings) Clone();
+			// Marked at once, so a setting rejected below leaves the backup to restore and nothing
+			// half-set to save.
+			External = true;
 			Views = views;
 			Positions = positions;
 			// Starts as Custom with every range unset, so only the given values apply. A preset
@@ -209,22 +215,21 @@ namespace ComputeEdgeReadings {
 					SetMachine(value);
 					break;
 					case "degreesrange":
-					DegreesRange = Convert.ToDouble(value);
+					DegreesRange = Convert.ToDouble(value, CultureInfo.InvariantCulture);
 					break;
 					case "mmrange":
-					mmRange = Convert.ToDouble(value);
+					mmRange = Convert.ToDouble(value, CultureInfo.InvariantCulture);
 					break;
 					case "mmfwhm":
-					mmFWHM = Convert.ToDouble(value);
+					mmFWHM = Convert.ToDouble(value, CultureInfo.InvariantCulture);
 					break;
 					case "mmdiameter":
-					mmDiameter = Convert.ToDouble(value);
+					mmDiameter = Convert.ToDouble(value, CultureInfo.InvariantCulture);
 					break;
 					default:
 					throw new ImgException(String.Format("Unrecognised category \"{0}\"", name));
 				}
 			}
-			External = true;
 		}
 
 		//---- toString -> String ----------------------------------------------
@@ -234,10 +239,10 @@ namespace ComputeEdgeReadings {
 			var sb = new StringBuilder();
 			sb.AppendFormat("Version={0}, Machine={1}", Version, CT_Machine);
 			if(CT_Machine == Machine.Custom) {
-				if(DegreesRange != null) sb.AppendFormat(", DegreesRange={0}", DegreesRange);
-				if(mmRange != null) sb.AppendFormat(", mmRange={0}", mmRange);
-				if(mmFWHM != null) sb.AppendFormat(", mmFWHM={0}", mmFWHM);
-				if(mmDiameter != null) sb.AppendFormat(", mmDiameter={0}", mmDiameter);
+				if(DegreesRange != null) sb.AppendFormat(CultureInfo.InvariantCulture, ", DegreesRange={0}", DegreesRange);
+				if(mmRange != null) sb.AppendFormat(CultureInfo.InvariantCulture, ", mmRange={0}", mmRange);
+				if(mmFWHM != null) sb.AppendFormat(CultureInfo.InvariantCulture, ", mmFWHM={0}", mmFWHM);
+				if(mmDiameter != null) sb.AppendFormat(CultureInfo.InvariantCulture, ", mmDiameter={0}", mmDiameter);
 			}
 			return sb.ToString();
 		}

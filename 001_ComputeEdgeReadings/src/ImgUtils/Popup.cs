@@ -73,6 +73,7 @@ namespace ImgUtils
             Process process = new Process();
             process.StartInfo = startInfo;
             process.Start();
+            process.Dispose();
         }
     }
 }

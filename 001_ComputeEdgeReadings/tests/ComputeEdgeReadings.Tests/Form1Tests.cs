@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -18,6 +19,7 @@ public class Form1Tests : IDisposable
 
 	readonly Form1 form;
 	readonly string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+	readonly CultureInfo culture = Thread.CurrentThread.CurrentCulture;
 
 	public Form1Tests()
 	{
@@ -31,6 +33,13 @@ public class Form1Tests : IDisposable
 	{
 		form.Dispose();
 		Directory.Delete(folder, true);
+		Thread.CurrentThread.CurrentCulture = culture;
+	}
+
+	/// <summary>A culture whose decimal mark is the comma that also separates the readings.</summary>
+	static void UseDecimalComma()
+	{
+		Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
 	}
 
 	internal Settings Settings { get { return Get<Settings>(form, "settings"); } }
@@ -128,6 +137,9 @@ public class Form1Tests : IDisposable
 		Assert.Equal(Grey(100), ShapePixel("shapeMap", 0.55, -0.4).R);
 		Assert.Equal(Grey(100 + 100), ShapePixel("shapeMap", 0.4, -0.4).R);
 		Assert.Equal(Grey(300), ShapePixel("shapeMap", 0, 0).R);
+		// A density between -1 and 1 stays on its own side of the background.
+		Assert.Equal(128, ((Color) Call(form, "DensityToGrey", 0.5)).R);
+		Assert.Equal(128, ((Color) Call(form, "DensityToGrey", -0.5)).R);
 		Assert.All(Readings, view => Assert.True(view.Max() > 0));
 		Assert.True(Get<ToolStripButton>(form, "toolStripButtonSave").Enabled);
 	}
@@ -213,11 +225,16 @@ public class Form1Tests : IDisposable
 		Call(form, "pictureEdge_MouseMove", form, new MouseEventArgs(MouseButtons.None, 0, width / 2 + 1, 100, 0));
 		Assert.Equal("80", Get<ToolStripLabel>(form, "toolStripLabelEdgeX").Text);
 		Assert.Equal(string.Format("{0:f2}", Readings[0][80]), Get<ToolStripLabel>(form, "toolStripLabelEdgeY").Text);
+		// A held button reports points beyond the plot, which leave the readout as it was.
+		Call(form, "pictureEdge_MouseMove", form, new MouseEventArgs(MouseButtons.Left, 0, -50, 100, 0));
+		Call(form, "pictureEdge_MouseMove", form, new MouseEventArgs(MouseButtons.Left, 0, width + 50, 100, 0));
+		Assert.Equal("80", Get<ToolStripLabel>(form, "toolStripLabelEdgeX").Text);
 	}
 
 	[Fact]
 	public void SavedReadingsOpenAgainWithTheirSettings()
 	{
+		UseDecimalComma();
 		LoadShapes(new Circle(0, 0, radius, density));
 		string fileName = Path.Combine(folder, "readings.csv");
 
@@ -226,7 +243,8 @@ public class Form1Tests : IDisposable
 		Assert.StartsWith(";", lines[0]);
 		Assert.Equal("Version=1, Machine=Prototype", lines[1]);
 		Assert.Equal(2 + 180, lines.Length);
-		Assert.Equal(Readings[3][80].ToString("f3"), lines[2 + 3].Split(',')[80]);
+		Assert.Equal(160, lines[2 + 3].Split(',').Length);
+		Assert.Equal(Readings[3][80].ToString("f3", CultureInfo.InvariantCulture), lines[2 + 3].Split(',')[80]);
 
 		Call(form, "toolStripButtonClear_Click", form, EventArgs.Empty);
 		Assert.Equal("", Open(fileName));
@@ -240,7 +258,11 @@ public class Form1Tests : IDisposable
 	[Fact]
 	public void AnotherToolsSettingsLineMakesACustomMachine()
 	{
-		string fileName = Path.Combine(folder, "custom.csv");
+		Customise(DialogResult.OK);
+		UseDecimalComma();
+		// Beside the sheets: Mono's file dialog, opened twice, keeps the first file's folder for
+		// the next run, and shows a message that no test answers where that folder is gone.
+		string fileName = Sheet("custom.csv");
 		File.WriteAllLines(fileName, new[] {
 			"Version=1, Machine=Custom, DegreesRange=90, mmRange=100, mmFWHM=1.5, mmDiameter=200",
 			"1,2,3", "4,5,6" });
@@ -251,6 +273,12 @@ public class Form1Tests : IDisposable
 		Assert.Equal(new[] { 2, 3, 90.0, 100, 1.5, 200 }, new[] { Settings.Views, Settings.Positions,
 			Settings.DegreesRange.Value, Settings.mmRange.Value, Settings.mmFWHM.Value, Settings.mmDiameter.Value });
 		Assert.Equal(5, Get<double[][]>(form, "externalEdgeReadings")[1][1]);
+
+		// A spreadsheet then brings back the customised machine and its view limit.
+		Assert.Equal("", Open(Sheet("shapes.xls")));
+		WaitForReadings();
+		Assert.Equal(89, Get<NumericUpDown>(form, "numericView").Maximum);
+		File.Delete(fileName);
 	}
 
 	[Fact]
@@ -272,12 +300,17 @@ public class Form1Tests : IDisposable
 	[Theory]
 	[InlineData("1,2,3|4,x,6", "Invalid sample \"x\" at column 2 of line 3")]
 	[InlineData("1,2,3|4,5", "Invalid image width 2 on line 3")]
+	[InlineData("Version=1, Machine=E320", "No edge readings found in file")]
+	[InlineData("Version=1, Views=90|1,2,3", "Unrecognised category \"views\"")]
 	public void BadReadingsAreReported(string rows, string message)
 	{
 		string fileName = Path.Combine(folder, "bad.csv");
 		File.WriteAllLines(fileName, new[] { "; comment" }.Concat(rows.Split('|')));
 
 		Assert.Equal(message, Open(fileName));
+		Assert.False(Get<bool>(form, "fileLoaded"));
+		// Closing saves the settings, which the rejected file left whole.
+		form.Dispose();
 	}
 
 	[Fact]
