@@ -148,7 +148,6 @@ namespace ComputeEdgeReadings
                 Popup.Error(iex.Message);
                 return false;
             }
-            readings = data.ToArray();
             // Returns false only when an error was shown.
             return true;
         }

@@ -1062,12 +1062,12 @@ namespace ComputeEdgeReadings
 				edgeReadings = externalEdgeReadings[view];
 			}
 
-			// The mouse X position is mapped proportionally onto reading indices, using the same
-			// scale as the plot.
 			// A held button keeps the mouse captured, so it may report a point beyond the plot.
 			if (e.X < 0 || e.X >= pictureEdge.Width) {
 				return;
 			}
+			// The mouse X position is mapped proportionally onto reading indices, using the same
+			// scale as the plot.
 			int index = edgeReadings.Length * e.X / pictureEdge.Width;
 			double reading = edgeReadings[index];
 			toolStripLabelEdgeX.Text = index.ToString();
