@@ -55,28 +55,28 @@ namespace ComputeEdgeReadings
             double denom, Disc, k, t7, t8, t9;
             bool xAxis;
 
-            double ray2 = ray.a * ray.a;
-            double ray3 = ray.b * ray.b;
+            double aSquared = ray.a * ray.a;
+            double bSquared = ray.b * ray.b;
             // Line constant after moving the origin to the ellipse centre: a*x + b*y + k = 0.
             k = ray.c + (ray.a * this.x0 + ray.b * this.y0);
             // Solves for x when |a| < |b|, so it divides by the larger coefficient; horizontal and
             // vertical rays then never divide by zero.
-            xAxis = ray2 < ray3;
+            xAxis = aSquared < bSquared;
             if (this.rotated)
             {
                 if (xAxis)
                 {
                     // From substituting y = -(a*x + k)/b into the ellipse equation, giving t7*x^2
                     // + t8*x + t9 = 0.
-                    t7 = A + B * ray2 / ray3 - C * ray.a / ray.b;
-                    t8 = 2 * B * ray.a * k / ray3 - C * k / ray.b;
-                    t9 = B * k * k / ray3 - 1;
+                    t7 = A + B * aSquared / bSquared - C * ray.a / ray.b;
+                    t8 = 2 * B * ray.a * k / bSquared - C * k / ray.b;
+                    t9 = B * k * k / bSquared - 1;
                 }
                 else
                 {
-                    t7 = B + A * ray3 / ray2 - C * ray.b / ray.a;
-                    t8 = 2 * A * ray.b * k / ray2 - C * k / ray.a;
-                    t9 = A * k * k / ray2 - 1;
+                    t7 = B + A * bSquared / aSquared - C * ray.b / ray.a;
+                    t8 = 2 * A * ray.b * k / aSquared - C * k / ray.a;
+                    t9 = A * k * k / aSquared - 1;
                 }
             }
             else
@@ -84,14 +84,14 @@ namespace ComputeEdgeReadings
                 if (xAxis)
                 {
                     // Unrotated case of the same substitution into x^2/rx^2 + y^2/ry^2 = 1.
-                    denom = ray3 * radiusY * radiusY;
-                    t7 = 1 / (radiusX * radiusX) + ray2 / denom;
+                    denom = bSquared * radiusY * radiusY;
+                    t7 = 1 / (radiusX * radiusX) + aSquared / denom;
                     t8 = 2 * ray.a * k / denom;
                 }
                 else
                 {
-                    denom = ray2 * radiusX * radiusX;
-                    t7 = 1 / (radiusY * radiusY) + ray3 / denom;
+                    denom = aSquared * radiusX * radiusX;
+                    t7 = 1 / (radiusY * radiusY) + bSquared / denom;
                     t8 = 2 * ray.b * k / denom;
                 }
                 t9 = k * k / denom - 1;

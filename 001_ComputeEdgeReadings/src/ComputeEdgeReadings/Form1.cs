@@ -212,7 +212,7 @@ namespace ComputeEdgeReadings
 			Ray[] rays;
 			rays = beamGen.GetBeam(theta);
 
-			double[] views = shapeEdgeReadings[view];
+			double[] readings = shapeEdgeReadings[view];
 
 			// The step between positions is in unit-circle units (mm divided by mmRadius) and is
 			// negative. For example, a range of 100 mm, 5 positions and a radius of 50 give a step
@@ -223,24 +223,24 @@ namespace ComputeEdgeReadings
 			// on the rotation centre.
 			double increment0 = -increment * (settings.Positions - 1) / 2;
 
-			// incrementD holds the start offset and increment0D holds the per-position step, each
+			// increment0D holds the start offset and incrementD holds the per-position step, each
 			// rotated to the view angle below.
-			PointD   incrementD = new PointD(0, increment0);
-			PointD increment0D = new PointD(0,  increment);
+			PointD increment0D = new PointD(0, increment0);
+			PointD  incrementD = new PointD(0, increment);
 
-			incrementD.Rotate(theta);
 			increment0D.Rotate(theta);
+			incrementD.Rotate(theta);
 
 			int i;
 			// The rays are moved once to the first position, then stepped after each reading. The
 			// shift therefore accumulates on the rays that GetBeam returned for this call.
 			for (i = 0; i < rays.Length; i++) {
-				rays[i].Translate(incrementD);
+				rays[i].Translate(increment0D);
 			}
 
-			int V, j, k;
+			int position, j, k;
 
-			for (V = 0; V < settings.Positions; V++)
+			for (position = 0; position < settings.Positions; position++)
 			{
 				if (abort) {
 					return 0;
@@ -261,10 +261,10 @@ namespace ComputeEdgeReadings
 					photons += AttenuationToPhotons(lineIntegral) * rays[j].Intensity;
 				}
 
-				views[V] = PhotonsToEdgeValues(photons);
+				readings[position] = PhotonsToEdgeValues(photons);
 
 				for (k = 0; k < rays.Length; k++) {
-					rays[k].Translate(increment0D);
+					rays[k].Translate(incrementD);
 				}
 			}
 			return 0;
@@ -867,7 +867,7 @@ namespace ComputeEdgeReadings
 
 		void WriteEdgeScale ()
 		{
-			int exponent;
+			int mark;
 
 			double halfHeight = pictureEdge.Height / 2;
 			// The dB slider is converted to an amplitude ratio and divided by 300. For example, 40
@@ -881,26 +881,26 @@ namespace ComputeEdgeReadings
 			double remainder = log - trunc;	
 
 			if (remainder > Math.Log10(5)) {
-				exponent = 5;
+				mark = 5;
 			}
 			else if (remainder > Math.Log10(2)) {
-				exponent = 2;
+				mark = 2;
 			}
 			else {
-				exponent = 1;
+				mark = 1;
 			}
 
 			// For example, at 40 dB with a half height of 256, value is 768 and log is 2.885. The
 			// remainder exceeds log 5, so the mark is 5 * 100 = 500.
 			for (int i = 0; i < trunc; i++) {
-				exponent *= 10;
+				mark *= 10;
 			}
 
-			labelEdgeScale.Text = string.Format("{0}-", exponent);
+			labelEdgeScale.Text = string.Format("{0}-", mark);
 
 			// In that example, the mark sits (500 / 768) * 256 + 0.5, which is about 167 pixels
 			// above the zero label.
-			int edgeHeight = (int) ((exponent / value) * halfHeight + 0.5);
+			int edgeHeight = (int) ((mark / value) * halfHeight + 0.5);
 			labelEdgeScale.Left = labelEdgeZero.Right  - labelEdgeScale.Width;
 			labelEdgeScale.Top  = labelEdgeZero.Top - edgeHeight;
 		}
