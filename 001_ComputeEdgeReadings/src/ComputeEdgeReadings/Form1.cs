@@ -42,7 +42,7 @@ namespace ComputeEdgeReadings
 		/// through this factor.
 		/// </summary>
 		readonly double ctLogsFactor = 40 / Math.Log(1.01);
-		Brush backBrush = new SolidBrush(Color.FromArgb(128, 128, 128));
+		Brush backBrush = new SolidBrush(Color.FromArgb(backLevel, backLevel, backLevel));
 		HatchBrush hatchBrush = new HatchBrush(HatchStyle.SolidDiamond, Color.Gray, Color.DarkGray);
 		BeamGen beamGen;
 		Thread beamThread;
@@ -80,8 +80,7 @@ namespace ComputeEdgeReadings
 
 			comboBeam.SelectedIndex = 0;
 
-			Settings.Machine machine = settings.CT_Machine;
-			toolStripComboMachine.SelectedIndex = (int) machine;
+			toolStripComboMachine.SelectedIndex = (int) settings.CT_Machine;
 
 			beamGen = new BeamGen(settings.UnitCircleFWHM);			
 			SetMaxViews();
@@ -1093,7 +1092,7 @@ namespace ComputeEdgeReadings
 			// settings is here rather than in Settings.Dispose(), because
 			// it uses dbGain which is not in Settings.
 
-			Properties.Settings.Default.dbGain = (int) trackdB.Value;
+			Properties.Settings.Default.dbGain = trackdB.Value;
 			settings.Save();
 			base.Dispose(disposing); // Dispose of base class
 		}

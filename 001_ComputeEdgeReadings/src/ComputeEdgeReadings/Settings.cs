@@ -39,7 +39,7 @@ namespace ComputeEdgeReadings {
 			External = false;
 			if(CT_Machine == Machine.Custom) {
 				Views = ComputeEdgeReadings.Properties.Settings.Default.views;
-				Positions = (int)ComputeEdgeReadings.Properties.Settings.Default.positions;
+				Positions = ComputeEdgeReadings.Properties.Settings.Default.positions;
 				DegreesRange = ComputeEdgeReadings.Properties.Settings.Default.degreesRange;
 				mmRange = ComputeEdgeReadings.Properties.Settings.Default.mmRange;
 				mmFWHM = ComputeEdgeReadings.Properties.Settings.Default.FWHM;
@@ -185,8 +185,7 @@ namespace ComputeEdgeReadings {
 
 		//---- ParseExternal : String x int x int -> void ----------------------
 		public void ParseExternal(String newSettings, int views, int positions) {
-			var sb = newSettings;
-			var settings = sb.Split(',');
+			var settings = newSettings.Split(',');
 			// Only the first override takes a backup, so repeated calls still restore the user's
 			// own settings.
 			if(!External) backup = (Settings) Clone();

@@ -56,11 +56,9 @@ namespace ComputeEdgeReadings {
 			if(ray.Intersects(left, ref p)) points.Add(p);
 			if(ray.Intersects(right, ref p)) points.Add(p);
 			if(points.Count == 0) return 0;
-			var pts = points.ToArray();
-			var n = points.Count;
 			// Path length times density, valid only for exactly two crossings. A tangent or corner
 			// hit gives 0.
-			if(n == 2) return Density * pts[0].DistanceFrom(pts[1]);
+			if(points.Count == 2) return Density * points[0].DistanceFrom(points[1]);
 			return 0;
 		}
 	}

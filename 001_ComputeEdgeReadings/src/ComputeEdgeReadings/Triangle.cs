@@ -39,10 +39,9 @@ namespace ComputeEdgeReadings {
 			// A line crosses at most two sides of a triangle, so the third side is tested only
 			// when fewer than two hits were found.
 			if(points.Count < 2) if(ray.Intersects(sides[2], ref secondPoint)) points.Add(secondPoint);
-			var pts = points.ToArray();
 			// No crossing, a single corner touch, or three hits all give 0.
 			switch(points.Count) {
-				case 2: return Density * pts[0].DistanceFrom(pts[1]);
+				case 2: return Density * points[0].DistanceFrom(points[1]);
 				default: return 0;
 			}
 		}

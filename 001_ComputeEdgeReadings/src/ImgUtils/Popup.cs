@@ -69,7 +69,7 @@ namespace ImgUtils
         {
             // Only the file name is set; the shell decides which program opens the URL.
             ProcessStartInfo startInfo = new ProcessStartInfo();
-            startInfo.FileName = url.ToString();
+            startInfo.FileName = url;
             Process process = new Process();
             process.StartInfo = startInfo;
             process.Start();

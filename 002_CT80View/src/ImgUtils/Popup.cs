@@ -86,7 +86,7 @@ namespace ImgUtils
             ProcessStartInfo psInfo = new ProcessStartInfo();
             // With the .NET Framework default of shell execution, a link or file path opens in the
             // program Windows has registered for it.
-            psInfo.FileName = url.ToString();
+            psInfo.FileName = url;
 
             Process browser = new Process();
             browser.StartInfo = psInfo;
