@@ -136,11 +136,11 @@ namespace ComputeEdgeReadings
                         data.Add(line);
                     }
                 }
-                readings  = data.ToArray();
-                if (readings.Length == 0)
+                if (data.Count == 0)
                 {
                     throw new ImgException("No edge readings found in file");
                 }
+                readings  = data.ToArray();
                 settings.ParseExternal(version, readings.GetLength(0), readings[0].Length);
             }
             catch (ImgException iex)
