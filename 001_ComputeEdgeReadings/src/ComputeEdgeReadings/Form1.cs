@@ -766,7 +766,7 @@ namespace ComputeEdgeReadings
 			g.DrawRectangle(Pens.Black, 0, 0, 479, 511);
 
 			if (beamThread != null && beamThread.IsAlive) {
-				var sf = StringFormat.GenericTypographic;
+				var sf = new StringFormat(StringFormat.GenericTypographic);
 				sf.Alignment = StringAlignment.Center;
 				using (var font = new Font("Verdana", 16))
 					g.DrawString("Computing edge values . . .",
